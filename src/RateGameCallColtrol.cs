@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class RateGameCallColtrol : MonoBehaviour
+{
+    public GameObject hc;
+    public GameObject vc;
+    public static RateGameCallColtrol Instance;
+    private void Awake()
+    {
+        // The object survives scene loads, and each new Awake overwrites Instance.
+        DontDestroyOnLoad(gameObject);
+        Instance = this;
+    }
+    /// <summary>
+    /// Index 1 spawns hc; any other value spawns vc.
+    /// </summary>
+    public void CallRate(int index)
+    {
+        if(index == 1)
+        {
+            Instantiate(hc);
+        }
+        else
+        {
+            Instantiate(vc);
+        }
+      
+    }
+}
