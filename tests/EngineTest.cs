@@ -9,6 +9,7 @@ public abstract class EngineTest
     protected EngineTest()
     {
         Engine.Reset();
+        SDK.Api.ConstantSdk.listMoreApp = null;
         Scenes.Register();
     }
 
