@@ -206,12 +206,9 @@ namespace SDK.Api
 			client.logEvent (s1, s2);
 		}
 
-		/// <summary>
-		/// Calls startSDK on the client, not exitApp.
-		/// </summary>
 		public void exitApp()
 		{
-			client.startSDK ();
+			client.exitApp ();
 		}
 		public void showTest(string str){
 			client.showTest(str);
