@@ -62,8 +62,8 @@ public class DeadzoneCamera : MonoBehaviour {
         // later rects are ignored.
         for (int i=0; i< limits.Length; i++) {
         if(limits[i].Contains(target.transform.position)) {
-            Vector3 min = (Vector3)(limits[i].min + newCam.size * 0.5f);
-            Vector3 max = (Vector3)(limits[i].max - newCam.size * 0.5f);
+            Vector3 min = limits[i].min + newCam.size * 0.5f;
+            Vector3 max = limits[i].max - newCam.size * 0.5f;
             min.z = max.z = smoothPos.z;
             smoothPos = Vector3.Max(smoothPos, min);
             smoothPos = Vector3.Min(smoothPos, max);

@@ -43,7 +43,7 @@ public class DemoScript : MonoBehaviour {
         // The listener is registered before subscribing; events raised in between have no handler
         // other than the empty default.
         interAdControl.setAdListener();
-        interAdControl.AdLoaded +=  new EventHandler<AdListenerEventAgr>(HandleAdLoaded);;
+        interAdControl.AdLoaded += HandleAdLoaded;
       
 
 
@@ -91,7 +91,7 @@ public class DemoScript : MonoBehaviour {
         // the bottom-left.
         WWW www = new WWW(url);
         yield return www;
-        img.GetComponent<Image>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero);
+        img.sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero);
         Debug.Log("Lay dc data anh");
     }
 

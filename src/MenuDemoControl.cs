@@ -123,11 +123,11 @@ public class MenuDemoControl : MonoBehaviour
         if (img != null)
         {
             // A zero pivot anchors the sprite at its bottom-left corner.
-            img.GetComponent<Image>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero);
+            img.sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero);
             if (img1 != null)
             {
                 // The second button shares the first button's sprite, so one download fills both.
-                img1.GetComponent<Image>().sprite = img.GetComponent<Image>().sprite;
+                img1.sprite = img.sprite;
             }
         }
         Debug.Log("Lay dc data anh");

@@ -52,7 +52,7 @@ public class PlayerController : MonoBehaviour {
 			if (objCan != null) {
 				// Only moves when the input points away from the side-contact object, so the
 				// player cannot push into a wall it is touching; the contact is then cleared.
-				if (Mathf.Sign (_move.x) != Mathf.Sign (objCan.gameObject.GetComponent<Collider2D> ().bounds.center.x - boxPar.bounds.center.x)) {
+				if (Mathf.Sign (_move.x) != Mathf.Sign (objCan.GetComponent<Collider2D> ().bounds.center.x - boxPar.bounds.center.x)) {
 					if (ground) {
 						// On ground the push follows the slope tangent (normal.y, -normal.x); with
 						// normal (0,1) and speed 5 this is (5*x, 0) per second before
