@@ -52,8 +52,7 @@ public class DeadzoneCamera : MonoBehaviour {
         } else if(dy > deadzone.yMax) {
         smoothPos.y += dy - deadzone.yMax;
         }
-        Rect newCam;
-        newCam = new Rect();
+        Rect newCam = new Rect();
         // The view half-width is aspect × orthographicSize and the half-height is
         // orthographicSize.
         newCam.min = new Vector2(smoothPos.x - _camera.aspect*_camera.orthographicSize, smoothPos.y-_camera.orthographicSize);
@@ -70,13 +69,10 @@ public class DeadzoneCamera : MonoBehaviour {
             break;
         }
     }
-        Vector3 from = transform.position;
-
         // These bounds are applied after the limit rects, so they take precedence over them.
         smoothPos.x = Mathf.Clamp(smoothPos.x, minX, maxX);
         smoothPos.y = Mathf.Clamp(smoothPos.y, minY, maxY);
-        from = smoothPos;
-        transform.position = Vector3.SmoothDamp(from, smoothPos, ref _currentVelocity, 2);
+        transform.position = Vector3.SmoothDamp(smoothPos, smoothPos, ref _currentVelocity, 2);
 
     }
 }

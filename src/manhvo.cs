@@ -10,9 +10,7 @@ public class manhvo : MonoBehaviour
         {
             // x ranges over -2..2 and y over 0..1, so no piece starts moving downward. Every
             // element needs a Rigidbody2D.
-            var a = Random.Range(-2f, 2f);
-            var b = Random.Range(0f, 1f);
-            manh[i].GetComponent<Rigidbody2D>().velocity = new Vector2(a, b);
+            manh[i].GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-2f, 2f), Random.Range(0f, 1f));
         }
     }
 }

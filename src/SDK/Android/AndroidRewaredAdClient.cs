@@ -26,11 +26,8 @@ namespace SDK.Android
 		}
 
 		public string getRewardedAdsInfo(){
-			string result = string.Empty;
 			// The result is whatever the native side returns for this activity.
-			result = ads.CallStatic<string>("getRewardedAdsInfo", activity);
-
-			return result;
+			return ads.CallStatic<string>("getRewardedAdsInfo", activity);
 		}
 
 		public void loadRewarded(string admob_video_ads_id){

@@ -37,10 +37,7 @@ namespace SDK.Api
 		}
 
 		public string getRewardedAdsInfo(){
-		
-			string result = client.getRewardedAdsInfo();
-
-			return result;
+			return client.getRewardedAdsInfo();
 		}
 		public void setRewardedVideoListener(){
 			client.setRewardedVideoListener ();
@@ -255,8 +252,7 @@ namespace SDK.Api
 		{
 			AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-			string pkg = jo.Call<string>("getPackageName");
-		    return pkg;
+			return jo.Call<string>("getPackageName");
 		}
 		
 		public void RateGame(){
