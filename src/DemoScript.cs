@@ -47,8 +47,8 @@ public class DemoScript : MonoBehaviour {
       
 
 
-        // Indexes 0 to 2 are read, so the list needs at least three entries, not just one.
-        if (ConstantSdk.listMoreApp != null && ConstantSdk.listMoreApp.Count > 0)
+        // Indexes 0 to 2 are read, so the list needs at least three entries.
+        if (ConstantSdk.listMoreApp != null && ConstantSdk.listMoreApp.Count >= 3)
         {
             StartCoroutine(DisplayMoregame(ConstantSdk.listMoreApp[0].icon, btn_mg1));
             StartCoroutine(DisplayMoregame(ConstantSdk.listMoreApp[1].icon, btn_mg2));
@@ -70,7 +70,7 @@ public class DemoScript : MonoBehaviour {
         else
         {
             btn_mg1.GetComponent<Button>().onClick.AddListener(delegate {
-                // Fallback targets used when no cross-promotion list is loaded.
+                // Fallback targets used when no full cross-promotion list is loaded.
                 OnClickMoregame("com.example.moregame.first");
             });
 
@@ -92,6 +92,7 @@ public class DemoScript : MonoBehaviour {
         WWW www = new WWW(url);
         yield return www;
         img.sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero);
+        www.Dispose();
         Debug.Log("Lay dc data anh");
     }
 

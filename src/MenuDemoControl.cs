@@ -41,7 +41,7 @@ public class MenuDemoControl : MonoBehaviour
         bannerAd.hideBanner();
         // Remote entries 0, 1 and 2 each supply the icon and link for one button pair: 1/4, 2/5
         // and 3/6.
-        if (ConstantSdk.listMoreApp != null && ConstantSdk.listMoreApp.Count > 0)
+        if (ConstantSdk.listMoreApp != null && ConstantSdk.listMoreApp.Count >= 3)
         {
             StartCoroutine(DisplayMoregame(ConstantSdk.listMoreApp[0].icon, btn_mg1, btn_mg4));
             StartCoroutine(DisplayMoregame(ConstantSdk.listMoreApp[1].icon, btn_mg2, btn_mg5));
@@ -69,8 +69,8 @@ public class MenuDemoControl : MonoBehaviour
         }
         else
         {
-            // Without a remote list, links are built from the package1 to package3 store ids set
-            // on this component.
+            // Without a remote list of three entries, links are built from the package1 to
+            // package3 store ids set on this component.
             UnityEngine.Events.UnityAction action1 = () => { this.OnClickMoregame("https://play.google.com/store/apps/details?id=" + package1); };
             if (btn_mg1 != null)
                 btn_mg1.GetComponent<Button>().onClick.AddListener(action1);
@@ -130,6 +130,7 @@ public class MenuDemoControl : MonoBehaviour
                 img1.sprite = img.sprite;
             }
         }
+        www.Dispose();
         Debug.Log("Lay dc data anh");
     }
 

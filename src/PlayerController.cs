@@ -108,9 +108,9 @@ public class PlayerController : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D col){
 		if (col.enabled) {
-			// Counts only contacts whose top is at or below the player's feet, so hits from the
-			// side or above are ignored here.
-			if (col.collider.bounds.max.y <= boxPar.bounds.min.y) {
+			// Counts contacts whose top is at or below the player's feet, and side walls; other
+			// hits from the side or above are ignored here.
+			if (col.collider.bounds.max.y <= boxPar.bounds.min.y || Mathf.Abs (col.contacts [0].normal.x) == 1) {
 				// A normal with |x| of exactly 1 is a vertical wall; it is stored as objCan
 				// instead of being treated as ground.
 				if (Mathf.Abs (col.contacts [0].normal.x) != 1) {
@@ -138,7 +138,7 @@ public class PlayerController : MonoBehaviour {
 	}
 	void OnCollisionStay2D(Collision2D col){
 		if (col.enabled) {
-			if (col.collider.bounds.max.y <= boxPar.bounds.min.y) {
+			if (col.collider.bounds.max.y <= boxPar.bounds.min.y || Mathf.Abs (col.contacts [0].normal.x) == 1) {
 
 				if (Mathf.Abs (col.contacts [0].normal.x) != 1) {
 					// The slope normal is refreshed each physics step so movement follows the
@@ -175,9 +175,10 @@ public class PlayerController : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.gameObject.tag == "bulletE") {
 			Destroy (other.gameObject);
-			OnDie ();
+			if (canDie)
+				OnDie ();
 		}
-		// Bullets kill even when canDie is false; enemies only when canDie is true.
+		// Bullets and enemies kill only while canDie is true; a bullet is destroyed either way.
 		if (other.gameObject.tag == "enemy" && canDie) {
 			OnDie ();
 		}

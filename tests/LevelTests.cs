@@ -114,7 +114,7 @@ public class LevelTests : EngineTest
     }
 
     [Fact]
-    public void AfterDeathEnemiesAreIgnoredButBulletsKillAndAreDestroyed()
+    public void AfterDeathEnemiesAndBulletsDoNotKillAgainButBulletsAreDestroyed()
     {
         Level();
         Trigger(Other("enemy"));
@@ -123,7 +123,7 @@ public class LevelTests : EngineTest
         Trigger(Other("enemy"));
         Assert.Equal("Idle", animator.state);
         Trigger(Other("bulletE"));
-        Assert.Equal("Die", animator.state);
+        Assert.Equal("Idle", animator.state);
         Frames(1);
         Assert.Null(GameObject.FindWithTag("bulletE"));
     }

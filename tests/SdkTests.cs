@@ -12,6 +12,7 @@ public class SdkTests : EngineTest
     public void DemoScreenWiresMoreGamesBannersAdsAndEscape()
     {
         Application.platform = RuntimePlatform.Android;
+        ConstantSdk.listMoreApp = new List<MoreApp> { new MoreApp(), new MoreApp() };
         SceneManager.scenes.Add(("Demo", Scenes.BuildDemo));
         SceneManager.LoadScene("Demo");
         Frames(1);

@@ -84,7 +84,7 @@ namespace UnityEngine
     }
 
     // Reads the PNG that a file URL or path names at once, so it is done when first yielded.
-    public class WWW
+    public class WWW : IDisposable
     {
         public readonly Texture2D texture;
 
@@ -93,6 +93,8 @@ namespace UnityEngine
             byte[] png = File.ReadAllBytes(url.StartsWith("file://") ? url.Substring(7) : url);
             texture = new Texture2D(BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(20)));
         }
+
+        public void Dispose() { }
     }
 }
 
