@@ -82,7 +82,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void MoreGameButtonPairsOpenTheStorePagesOfThePackagesWhenTheRemoteListIsShort()
     {
-        ConstantSdk.listMoreApp = new List<MoreApp> { new MoreApp { url = "https://example.com/1" } };
+        ConstantSdk.listMoreApp = new List<MoreApp> { new MoreApp() };
         var menu = Open();
         foreach (var button in new[] { menu.btn_mg1, menu.btn_mg2, menu.btn_mg3, menu.btn_mg4, menu.btn_mg5, menu.btn_mg6 })
             Click(button);
